@@ -49,8 +49,8 @@ public class ControlPlayer: MonoBehaviour {
 			Time.timeScale= 1;
 		rexetScoreGame.SetActive(false);
 		// Back_Menu sets rexetScore, so coming back shows the reset prompt with time frozen until
-		// a button is pressed. At this point scorelevel is still the inspector value.
-		if (ControlPlayer.rexetScore > 0 && scorelevel >0) {
+		// a button is pressed, for a player who comes back with progress to reset.
+		if (ControlPlayer.rexetScore > 0 && controlLevel > 1) {
 			pausse.SetActive(false);
 			Time.timeScale= 0;
 			rexetScoreGame.SetActive(true);
