@@ -62,9 +62,9 @@ public static class Player {
 		}
 	}
 
-	// A button is an active object named after the public method that its OnClick calls on a script of the scene.
+	// The scene's button NAME: the public method NAME of the script that has it.
 	static Action Button (string name) {
-		if (!Engine.Objects.Any (o => o.name == name && o.activeInHierarchy)) return null;
+		if (!Scenes.buttons.TryGetValue (Engine.scene, out var names) || Array.IndexOf (names, name) < 0) return null;
 		foreach (var o in Engine.Objects)
 			foreach (var script in o.GetComponents<MonoBehaviour> ()) {
 				MethodInfo method = script.GetType ().GetMethod (name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);

@@ -1,14 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
 /// The game's two scenes, "Menu" and "gameplay", as their scene files would hold them: objects, the
-/// scripts of src/, the inspector's values and links, blank art. A button is an object named after the
+/// scripts of src/, the inspector's values and links, blank art, and the buttons, each named after the
 /// method that its OnClick calls.
 /// </summary>
 public static class Scenes {
+	public static readonly Dictionary<string, string[]> buttons = new Dictionary<string, string[]> {
+		["Menu"] = new[] { "GameScene", "GameScene1", "HelpGame", "MoreGame", "QuitGame", "Sound", "BackHome" },
+		["gameplay"] = new[] { "Pause", "UnPause", "Menu", "BulletGame", "Button_Next", "Back_Menu", "ok_rexetScore", "cancel_rexetScore" },
+	};
 	static GameObject feathers, score;
 
 	public static void Register () {
@@ -19,11 +24,10 @@ public static class Scenes {
 	static void Menu () {
 		var camera = MainCamera (-10);
 		var home = Add<Back_home> (camera);
-		home.AreyouExit = Panel ("Exit", null, "QuitGame", "BackHome");
+		home.AreyouExit = Obj ("Exit");
 		home.vetdan = Effect<TarGerAlpa> ("Mark");
 		Add<MinhThoiChi> (camera);
 		Buttons ();
-		Panel ("Canvas", null, "GameScene", "GameScene1", "HelpGame", "MoreGame", "Sound");
 		Add<MayMove> (Art (Obj ("Cloud", 3, 3.5f)));
 		Add<RotationGround> (Art (Obj ("Ground", 0, -4)));
 	}
@@ -36,7 +40,6 @@ public static class Scenes {
 		for (int i = 1; i <= 3; i++) typeof (tsst).GetField ("Background" + i).SetValue (gun, Inactive (Art (Obj ("Background" + i, 0, 0, 10))));
 		var hud = Obj ("HUD", 0, 0, 100, camera);
 		for (int i = 1; i <= 7; i++) typeof (tsst).GetField ("viendan" + i).SetValue (gun, Art (Obj ("Round" + i, 5 + 0.4f * i, -4.4f, 0, hud)));
-		Obj ("BulletGame", 8, -3.6f, 0, hud);
 		gun.vetdan = Effect<TarGerAlpa> ("Mark");
 		gun.Danbay = Effect<BulletAlpa> ("Casing");
 
@@ -49,15 +52,15 @@ public static class Scenes {
 		round.level_targetscore = Label ("Target", "Target 600", control);
 		round.txt_hightScore = Label ("HighScore", "High Score: 0", control);
 		round.pausse = Obj ("Pause", 0, 0, 0, control);
-		round.gameOver = Panel ("GameOver", control, "Back_Menu");
+		round.gameOver = Obj ("GameOver", 0, 0, 0, control);
 		round.scoreGameOver = Label ("Score", "", round.gameOver);
 		round.targetGameOver = Label ("Target", "", round.gameOver);
 		round.levelGameOver = Label ("Level", "", round.gameOver);
-		round.screen_levelcompleted = Panel ("LevelCompleted", control, "Button_Next", "Back_Menu");
+		round.screen_levelcompleted = Obj ("LevelCompleted", 0, 0, 0, control);
 		round.scorelevecompleted = Label ("Score", "", round.screen_levelcompleted);
 		round.targetlevecompleted = Label ("Target", "", round.screen_levelcompleted);
 		round.levellevecompleted = Label ("Level", "", round.screen_levelcompleted);
-		round.rexetScoreGame = Panel ("ResetScore", control, "ok_rexetScore", "cancel_rexetScore");
+		round.rexetScoreGame = Obj ("ResetScore", 0, 0, 0, control);
 		Buttons ();
 
 		var balloon = Obj ("Balloon", 0, 2);
@@ -103,8 +106,8 @@ public static class Scenes {
 		var buttons = Obj ("Buttons");
 		buttons.AddComponent<AudioSource> ();
 		var manager = Add<ButtonManager> (buttons);
-		manager.unpause = Panel ("Unpause", null, "UnPause", "Menu");
-		manager.help_button = Panel ("Help", null);
+		manager.unpause = Obj ("Unpause");
+		manager.help_button = Obj ("Help");
 	}
 
 	static GameObject Chicken (string name, int number, int points) {
@@ -166,11 +169,5 @@ public static class Scenes {
 		var label = Obj (name, 0, 0, 0, parent).AddComponent<Text> ();
 		label.text = text;
 		return label;
-	}
-
-	static GameObject Panel (string name, GameObject parent, params string[] buttons) {
-		var panel = Obj (name, 0, 0, 0, parent);
-		foreach (var button in buttons) Obj (button, 0, 0, 0, panel);
-		return panel;
 	}
 }

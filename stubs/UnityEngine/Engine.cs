@@ -90,7 +90,8 @@ namespace UnityEngine {
 				pressed = Hit ();
 				if (pressed != null) CallAll (pressed, "OnMouseDown");
 			}
-			ui?.Invoke ();
+			try { ui?.Invoke (); }
+			catch (Exception e) { Debug.LogError (e); }
 			if (released && pressed != null) {
 				CallAll (pressed, "OnMouseUp");
 				pressed = null;
