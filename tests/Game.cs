@@ -47,10 +47,11 @@ static class Game {
 
 	public static string Tap (Vector3 at) { return Play (string.Format (CultureInfo.InvariantCulture, "tap {0} {1}", at.x, at.y)); }
 
-	// Taps the target, first made the nearest to the camera so that nothing else takes the tap.
+	// Taps the target, first brought nearer to the camera than anything else so that nothing takes the tap.
 	public static string Shoot (GameObject target) {
 		Vector3 at = target.transform.position;
-		target.transform.position = new Vector3 (at.x, at.y, -99.9f);
+		float z = Engine.Objects.Where (o => o.transform.position.z > -99.99f).Min (o => o.transform.position.z);
+		target.transform.position = new Vector3 (at.x, at.y, z - 0.001f);
 		return Tap (at);
 	}
 }
