@@ -58,7 +58,7 @@ namespace UnityEngine {
 		Transform parentTransform;
 		internal List<Transform> children = new List<Transform> ();
 		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		internal Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3 (1, 1, 1);
 		public Transform parent { get { return parentTransform; } }
 		// The host's call to hang an object under another; false keeps its local place.
