@@ -180,6 +180,7 @@ namespace UnityEngine {
 			map[original] = clone;
 			foreach (var c in original.components) {
 				var copy = c.Clone (clone);
+				if (copy is MonoBehaviour script) script.started = false;
 				clone.components.Add (copy);
 				map[c] = copy;
 			}
