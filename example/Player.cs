@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -16,7 +15,6 @@ public static class Player {
 	/// <summary>Registers the scenes and opens the menu; returns the events of that first frame.</summary>
 	public static string Start () {
 		Scenes.Register ();
-		Engine.events.Clear ();
 		Application.LoadLevel ("Menu");
 		Engine.events.Clear ();
 		Engine.Frame ();
