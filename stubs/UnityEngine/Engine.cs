@@ -44,7 +44,7 @@ namespace UnityEngine {
 		/// <summary>One finger for the next frame; a touch that begins or ends also works mouse button 0.
 		/// One on the UI hits no object.</summary>
 		public static void Touch (TouchPhase phase, Vector2 position, Vector2 delta, bool overUI = false) {
-			touches = new[] { new Touch { phase = phase, position = position, deltaPosition = delta } };
+			touches = new[] { new Touch { phase = phase, deltaPosition = delta } };
 			mouse = new Vector3 (position.x, position.y, 0);
 			mouseDown = phase == TouchPhase.Began;
 			released = phase == TouchPhase.Ended || phase == TouchPhase.Canceled;

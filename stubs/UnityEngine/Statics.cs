@@ -18,7 +18,6 @@ namespace UnityEngine {
 
 	public struct Touch {
 		public TouchPhase phase;
-		public Vector2 position;
 		public Vector2 deltaPosition;
 	}
 
