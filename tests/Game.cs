@@ -37,6 +37,18 @@ static class Game {
 		return names.Select (Find).FirstOrDefault (o => o != null);
 	}
 
+	// Waits, at most 30 s, for an object of one of those names that was not there when the wait began;
+	// it comes 0.1 s after it is seen, so that it has started.
+	public static GameObject AwaitNew (params string[] names) {
+		var before = Engine.Objects.ToList ();
+		GameObject found = null;
+		for (int i = 0; i < 300 && found == null; i++) {
+			found = Engine.Objects.FirstOrDefault (o => names.Contains (o.name) && o.activeInHierarchy && !before.Contains (o));
+			Play ("wait 0.1");
+		}
+		return found;
+	}
+
 	// A scene of a test's own, loaded and started.
 	public static void Scene (Action build) {
 		Start ();

@@ -36,16 +36,9 @@ public class WorldTests {
 		float turn = ground.rotation.z;
 		Game.Play ("wait 0.1");
 		Assert.NotEqual (turn, ground.rotation.z);
-		Game.Play ("press GameScene", "wait 0.1");
-		var balloon = Game.Find ("Balloon").transform;
-		balloon.position = new Vector3 (-16.99f, 2, 0);
-		Game.Play ("wait 1");
-		float x = balloon.position.x;
-		Game.Play ("wait 1");
-		Assert.True (balloon.position.x > x && x > -17);
-
-		var rocket = Game.Await ("Rocket(Clone)");
-		var chicken = Game.Await ("Chicken(Clone)", "Chicken2(Clone)").transform;
+		// The round's one rocket comes 2–15 s after its start.
+		Game.Play ("press GameScene");
+		var rocket = Game.AwaitNew ("Rocket(Clone)");
 		float height = rocket.transform.position.y;
 		Game.Play ("wait 0.5");
 		Assert.True (rocket.transform.position.y > height);
@@ -54,12 +47,22 @@ public class WorldTests {
 		Assert.Equal (1, rocket.transform.rotation.z, 3);
 		Game.Play ("wait 3");
 		Assert.DoesNotContain (rocket, Engine.Objects);
+		var balloon = Game.Find ("Balloon").transform;
+		balloon.position = new Vector3 (-16.99f, 2, 0);
+		Game.Play ("wait 1");
+		float x = balloon.position.x;
+		Game.Play ("wait 1");
+		Assert.True (balloon.position.x > x && x > -17);
+
+		var chicken = Game.AwaitNew ("Chicken(Clone)", "Chicken2(Clone)").transform;
 		chicken.position = new Vector3 (19.9f, chicken.position.y, chicken.position.z);
 		Game.Play ("wait 1");
 		Assert.DoesNotContain (chicken.gameObject, Engine.Objects);
 
+		// A new round, so that its first plane, 10–20 s after the start, is still to come.
+		Game.Round ();
 		foreach (var (name, dx, dy) in new[] { ("Plane(Clone)", -4f, 0f), ("Cloud(Clone)", -0.4f, 0f), ("Parachute(Clone)", 0f, -1f) }) {
-			var o = Game.Await (name).transform;
+			var o = Game.AwaitNew (name).transform;
 			Vector3 from = o.position;
 			Game.Play ("wait 1");
 			Assert.Equal (from.y + dy, o.position.y, 1);
