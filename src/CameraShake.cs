@@ -133,9 +133,8 @@ public class CameraShake : MonoBehaviour {
 
 		if (transform.position != v3) {
 			transform.position= v3;
-		} else {
-			// Clicks and shake are handled only when the camera already sits at the follow
-			// position.
+		}
+			// Clicks are handled once the camera sits at the follow position.
 			if (Input.GetMouseButtonDown (0) && transform.position == v3) {
 				if (bullet > 0 && Time.timeScale == 1) {
 					// Depth 10 projects the click onto the plane 10 units in front of the camera,
@@ -155,6 +154,7 @@ public class CameraShake : MonoBehaviour {
 						AudioSource.PlayClipAtPoint (HetDan, transform.position);
 					}
 				}
+			}
 				if (ShakeIntensity > 0) {
 					// Intensity 0.03 minus 0.02 per frame gives two shaken frames: 0.03, then
 					// 0.01, then below zero.
@@ -169,8 +169,6 @@ public class CameraShake : MonoBehaviour {
 				} else if (Shaking) {
 					Shaking = false;
 				}																	
-				} 
-			}
 	}
 	public void DoShake (){
 			OriginalPos = transform.position;

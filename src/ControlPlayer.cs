@@ -241,7 +241,8 @@ public class ControlPlayer: MonoBehaviour {
 			scoreLabel.text = "Score: " + scorepoints.ToString();
 		scoreGameOver.text = "Score: " + scorepoints.ToString();
 
-			if (  timegame <= 0)
+			// The end screen stops time, so the round ends once.
+			if (  timegame <= 0 && Time.timeScale != 0)
 			{
 			// Clamped so the label shows 0.
 			timegame = 0;
@@ -267,6 +268,7 @@ public class ControlPlayer: MonoBehaviour {
 			if (scorepoints - scorelevel < 600)
 			{
 				ControlPlayer.controlLevel = 1;
+				ScoreOver();
 				AudioSource.PlayClipAtPoint(Sound_gameover,transform.position);
 							
 				levelGameOver.text = level_score.text;

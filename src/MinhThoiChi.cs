@@ -33,7 +33,7 @@ public class MinhThoiChi : MonoBehaviour {
 			// The scale is 0.05 units per pixel, so a 20-pixel drag moves 1 unit.
 			float x = deltaPos.x * 0.05f;
 			float y = deltaPos.y * 0.05f;
-			Camera.main.transform.position += new Vector3 (x, y, -10);
+			Camera.main.transform.position += new Vector3 (x, y, 0);
 		}
 
 		if (tc.Length == 1 && tc [0].phase == TouchPhase.Began) {

@@ -32,10 +32,10 @@ public class SpawnGaDU : MonoBehaviour
 	
 		IEnumerator Spawn ()
 		{
-			int randomIndex = Random.Range(0,coin.Length);
 			// The first spawn comes 5–15 s after start.
 			yield return new WaitForSeconds (Random.Range (5f, 15f));
 			while (true) {	 
+			int randomIndex = Random.Range(0,coin.Length);
 			// The int overload excludes the max, so x is a whole number from −12 to 11.
 			chieuRong = Random.Range(-12,12);
 			float positionZ = Random.Range(-9f,9f);

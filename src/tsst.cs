@@ -181,7 +181,7 @@ public class tsst : MonoBehaviour {
 			// Drag scale: a 20 pixel swipe moves the camera 1 unit.
 			float moveX = touchDeltaPosition.x * 0.05f;
 			float moveY = touchDeltaPosition.y * 0.05f;
-			Camera.main.transform.position += new Vector3(moveX, moveY, -100);
+			Camera.main.transform.position += new Vector3(moveX, moveY, 0);
 		}
 		if (myTouches.Length == 1 && myTouches[0].phase == TouchPhase.Began)
 		{

@@ -72,6 +72,7 @@ public class GunTests {
 		player.transform.position = new Vector3 (5, 3, 0);
 		Game.Play ("wait 0.1");
 		Assert.Equal (new Vector3 (3, 2, -10), Camera.main.transform.position);
+		Assert.Contains ("sound GunSound", Game.Play ("tap 4 3"));
 	}
 
 	[Fact]

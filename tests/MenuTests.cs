@@ -17,6 +17,7 @@ public class MenuTests {
 		Assert.Null (Game.Find ("Mark(Clone)"));
 		Assert.DoesNotContain ("sound sound", Game.Play ("drag 100 0"));
 		Assert.Equal (5, Camera.main.transform.position.x, 3);
+		Assert.Equal (-10, Camera.main.transform.position.z);
 		Game.Play ("drag 200 0", "drag 0 -200", "wait 0.1");
 		Assert.Equal (9, Camera.main.transform.position.x, 3);
 		Assert.Equal (-4.3, Camera.main.transform.position.y, 3);

@@ -34,7 +34,7 @@ public class RoundTests {
 		Game.Start (prefs);
 		Game.Play ("press GameScene", "wait 1");
 		ControlPlayer.scorepoints = 650;
-		Assert.Contains ("sound Sound_levelcompoleted", Game.Play ("wait 90"));
+		Assert.Contains ("sound Sound_levelcompoleted\n", Game.Play ("wait 90"));
 		Assert.NotNull (Game.Find ("LevelCompleted"));
 		Assert.Null (Game.Find ("GameOver"));
 		Assert.Equal (0, Time.timeScale);
@@ -44,11 +44,19 @@ public class RoundTests {
 		Assert.Contains ("text High Score: 650\n", Game.Play ("press GameScene", "wait 0.1", "show"));
 		ControlPlayer.controlLevel = 4;
 		ControlPlayer.scorepoints = 599;
-		Assert.Contains ("sound Sound_gameover", Game.Play ("wait 90"));
+		Assert.Contains ("sound Sound_gameover\n", Game.Play ("wait 90"));
 		Assert.NotNull (Game.Find ("GameOver"));
 		Assert.Null (Game.Find ("LevelCompleted"));
 		Assert.Equal (1, ControlPlayer.controlLevel);
 		Assert.Contains ("text High Score: 650\n", Game.Play ("show"));
+
+		// A lost round still keeps a better score carried from the last level.
+		Game.Start (prefs);
+		ControlPlayer.controlLevel = 2;
+		ControlPlayer.CloneScorePoint = 1000;
+		Assert.Contains ("sound Sound_gameover\n", Game.Play ("press GameScene", "wait 91"));
+		Game.Start (prefs);
+		Assert.Contains ("text High Score: 1000\n", Game.Play ("press GameScene", "wait 0.1", "show"));
 	}
 
 	[Fact]
