@@ -9,7 +9,6 @@ public class Alpha_fade : MonoBehaviour {
 	public int fadeSpeed = 3;
 
 	void Start () {
-		float fadeAmount = 0;
 		matCol = GetComponent<Renderer> ().material.color;
 	}
 	

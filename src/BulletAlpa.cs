@@ -8,7 +8,6 @@ public class BulletAlpa : MonoBehaviour {
 	public int fadeSpeed = 1;
 	// Use this for initialization
 	void Start () {
-		float fadeAmount = 0;
 		matCol = GetComponent<Renderer> ().material.color;
 	}
 	

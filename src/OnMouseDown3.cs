@@ -36,7 +36,6 @@ public class OnMouseDown3 : MonoBehaviour {
 		}
 		else
 		{
-		float angle = Mathf.Lerp(0,-60,- GetComponent<Rigidbody2D>().velocity.y/4);
 		transform.rotation = Quaternion.Euler (0,0,180);
 		}}
 		public void OnMouseDown ()

@@ -16,8 +16,6 @@ public class ScoreAlpha : MonoBehaviour  {
 		// Use this for initialization
 	void Start () {
 		
-		float alfa = 0f;
-		
 		matCol = GetComponent<Renderer>().material.color;
 		
 	}

@@ -19,8 +19,6 @@ public class TarGerAlpa : MonoBehaviour  {
 		// Use this for initialization
 	void Start () {
 		
-		float alfa = 0f;
-		
 		matCol = GetComponent<Renderer>().material.color;
 		
 	}

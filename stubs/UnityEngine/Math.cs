@@ -52,10 +52,6 @@ namespace UnityEngine {
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	}
 
-	public static class Mathf {
-		public static float Lerp (float a, float b, float t) { return a + (b - a) * Math.Clamp (t, 0f, 1f); }
-	}
-
 	public static class Random {
 		static readonly System.Random random = new System.Random ();
 		// Both ends can come out, also when a > b.
