@@ -42,8 +42,7 @@ public class Maybay : MonoBehaviour {
 		KhoiDen.GetComponent<Renderer>().enabled=true;
 			AudioSource.PlayClipAtPoint (Fire, transform.position);
 		
-		Vector3 Beach = transform.position;
-		Instantiate(ScreenScore, Beach, Quaternion.identity);
+		Instantiate(ScreenScore, transform.position, Quaternion.identity);
 			}}
 	
 }

@@ -25,11 +25,7 @@ public class MouseHat1 : MonoBehaviour {
 			if (checkhienMu){
 			GetComponent<Renderer>().enabled=false;
 			
-			Vector3 Beach = transform.position;
-
-			int random = Random.Range (0,star.Length);
-
-			Instantiate(ScreenScore, Beach, Quaternion.identity);
+			Instantiate(ScreenScore, transform.position, Quaternion.identity);
 			
 			checkhienMu = false;
 			
