@@ -22,9 +22,9 @@ public class ChickDu : MonoBehaviour {
 		if (Time.timeScale == 1) {
 			Time.timeScale = 1.001f;
 		Destroy (gameObject);
-			Vector3 Beach = transform.position;
-		Instantiate (ChickeDeath, Beach, Quaternion.identity);
-		Instantiate (ScoreChicken, Beach, Quaternion.identity);
+			Vector3 hitPosition = transform.position;
+		Instantiate (ChickeDeath, hitPosition, Quaternion.identity);
+		Instantiate (ScoreChicken, hitPosition, Quaternion.identity);
 				AudioSource.PlayClipAtPoint (DeathChicken, transform.position);
 		ControlPlayer.TowAddPoint ();
 			ControlPlayer.SoChicken ();

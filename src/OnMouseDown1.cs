@@ -75,9 +75,9 @@ public class OnMouseDown1 : MonoBehaviour {
 			if (number == 0) {
 		ControlPlayer.SoChicken();
 		Destroy (gameObject);
-				Vector3 Beach = transform.position;
-				Instantiate (ChickeDeath, Beach, Quaternion.identity);
-				Instantiate (ScoreChicken, Beach, Quaternion.identity);
+				Vector3 hitPosition = transform.position;
+				Instantiate (ChickeDeath, hitPosition, Quaternion.identity);
+				Instantiate (ScoreChicken, hitPosition, Quaternion.identity);
 				AudioSource.PlayClipAtPoint (DeathChicken, transform.position);
 				// TinhDiem picks the reward in 5-point steps from 10 to 40 (35 = 30 + 5). Any
 				// other value gives no points.

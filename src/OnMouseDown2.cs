@@ -25,9 +25,9 @@ public class OnMouseDown2 : MonoBehaviour {
 			Time.timeScale = 1.001f;
 			ControlPlayer.SoChicken ();
 			Destroy (gameObject);
-			Vector3 Beach = transform.position;
-			Instantiate (ChickeDeath, Beach, Quaternion.identity);
-			Instantiate (ScoreChicken, Beach, Quaternion.identity);
+			Vector3 hitPosition = transform.position;
+			Instantiate (ChickeDeath, hitPosition, Quaternion.identity);
+			Instantiate (ScoreChicken, hitPosition, Quaternion.identity);
 			AudioSource.PlayClipAtPoint (DeathChicken, transform.position);
 			ControlPlayer.TowAddPoint ();
 

@@ -11,16 +11,16 @@ public class OnMouseDown3 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GetComponent<Rigidbody2D>().AddForce(Vector2.up*flapSpeed);
-		// positionZ is between −100 and 0, so the sideways push always points toward x = 0: left
+		// sideForce is between −100 and 0, so the sideways push always points toward x = 0: left
 		// from the right half, right from the left half.
-		float positionZ = Random.Range(0f,-100f);
+		float sideForce = Random.Range(0f,-100f);
 		if(transform.position.x >= 0 )
 		
-		{GetComponent<Rigidbody2D>().AddForce(Vector2.right *positionZ); }
+		{GetComponent<Rigidbody2D>().AddForce(Vector2.right *sideForce); }
 		
 		if(transform.position.x < 0)
 		
-		{GetComponent<Rigidbody2D>().AddForce(-Vector2.right *positionZ);}
+		{GetComponent<Rigidbody2D>().AddForce(-Vector2.right *sideForce);}
 		
 	}
 	
@@ -45,11 +45,11 @@ public class OnMouseDown3 : MonoBehaviour {
 		if (Time.timeScale == 1) {
 				Time.timeScale = 1.001f;
 		Destroy (gameObject);
-				Vector3 Beach = transform.position;
-				Instantiate (Bom, Beach, Quaternion.identity);
+				Vector3 hitPosition = transform.position;
+				Instantiate (Bom, hitPosition, Quaternion.identity);
                if (check_chicken != null)
 		  {
-				Instantiate (chicken, Beach, Quaternion.identity);
+				Instantiate (chicken, hitPosition, Quaternion.identity);
 			   }
 				AudioSource.PlayClipAtPoint(Sound_bom,transform.position);
 		   }}

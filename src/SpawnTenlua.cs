@@ -34,8 +34,8 @@ public class SpawnTenlua : MonoBehaviour {
 
 			int randomIndex = Random.Range(0,coin.Length);
 					// x can be anywhere from −15 to 15.
-					float positionZ = Random.Range(15f,-15f);
-			Vector3 spawnPosition = new Vector3 (positionZ, transform.position.y,transform.position.z);
+					float positionX = Random.Range(15f,-15f);
+			Vector3 spawnPosition = new Vector3 (positionX, transform.position.y,transform.position.z);
 
 			Quaternion spawnRotation = Quaternion.identity;
 
