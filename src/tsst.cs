@@ -78,13 +78,13 @@ public class tsst : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(TiengGa, transform.position);
 			timetiengga = 0;
 		}
-		Vector3 viendandunat = new Vector3 (viendan1.transform.position.x,viendan1.transform.position.y, 0);
-		Vector3 viendandunat1 = new Vector3 (viendan2.transform.position.x,viendan2.transform.position.y, 0);
-		Vector3 viendandunat2 = new Vector3 (viendan3.transform.position.x,viendan3.transform.position.y, 0);
-		Vector3 viendandunat3 = new Vector3 (viendan4.transform.position.x,viendan4.transform.position.y, 0);
-		Vector3 viendandunat4 = new Vector3 (viendan5.transform.position.x,viendan5.transform.position.y, 0);
-		Vector3 viendandunat5 = new Vector3 (viendan6.transform.position.x,viendan6.transform.position.y, 0);
-		Vector3 viendandunat6 = new Vector3 (viendan7.transform.position.x,viendan7.transform.position.y, 0);
+		Vector3 vitridan1 = new Vector3 (viendan1.transform.position.x,viendan1.transform.position.y, 0);
+		Vector3 vitridan2 = new Vector3 (viendan2.transform.position.x,viendan2.transform.position.y, 0);
+		Vector3 vitridan3 = new Vector3 (viendan3.transform.position.x,viendan3.transform.position.y, 0);
+		Vector3 vitridan4 = new Vector3 (viendan4.transform.position.x,viendan4.transform.position.y, 0);
+		Vector3 vitridan5 = new Vector3 (viendan5.transform.position.x,viendan5.transform.position.y, 0);
+		Vector3 vitridan6 = new Vector3 (viendan6.transform.position.x,viendan6.transform.position.y, 0);
+		Vector3 vitridan7 = new Vector3 (viendan7.transform.position.x,viendan7.transform.position.y, 0);
 		// bullet counts down one step per shot, and checkdanbay flips on each step, so every drop
 		// in the count spawns exactly one Danbay at the shell that was just hidden. Setting bullet
 		// directly or skipping a value breaks that alternation.
@@ -103,7 +103,7 @@ public class tsst : MonoBehaviour {
 			viendan7.SetActive(false);
 			if (checkdanbay == true)
 			{
-				Instantiate(Danbay,viendandunat6, Quaternion.identity);
+				Instantiate(Danbay,vitridan7, Quaternion.identity);
 				checkdanbay = false;
 			}
 		}
@@ -112,7 +112,7 @@ public class tsst : MonoBehaviour {
 			viendan6.SetActive(false);
 			if (checkdanbay == false)
 			{
-				Instantiate(Danbay,viendandunat5, Quaternion.identity);
+				Instantiate(Danbay,vitridan6, Quaternion.identity);
 				checkdanbay = true;
 			}
 		}
@@ -121,7 +121,7 @@ public class tsst : MonoBehaviour {
 			viendan5.SetActive(false);
 			if (checkdanbay == true)
 			{
-				Instantiate(Danbay,viendandunat4, Quaternion.identity);
+				Instantiate(Danbay,vitridan5, Quaternion.identity);
 				checkdanbay = false;
 			}
 		}
@@ -130,7 +130,7 @@ public class tsst : MonoBehaviour {
 			viendan4.SetActive(false);
 			if (checkdanbay == false)
 			{
-				Instantiate(Danbay,viendandunat3, Quaternion.identity);
+				Instantiate(Danbay,vitridan4, Quaternion.identity);
 				checkdanbay = true;
 			}
 		}
@@ -139,7 +139,7 @@ public class tsst : MonoBehaviour {
 			viendan3.SetActive(false);
 			if (checkdanbay == true)
 			{
-				Instantiate(Danbay,viendandunat2, Quaternion.identity);
+				Instantiate(Danbay,vitridan3, Quaternion.identity);
 				checkdanbay = false;
 			}
 		}
@@ -148,7 +148,7 @@ public class tsst : MonoBehaviour {
 			viendan2.SetActive(false);
 			if (checkdanbay == false)
 			{
-				Instantiate(Danbay,viendandunat1, Quaternion.identity);
+				Instantiate(Danbay,vitridan2, Quaternion.identity);
 				checkdanbay = true;
 			}
 		}
@@ -160,7 +160,7 @@ public class tsst : MonoBehaviour {
 			viendan1.SetActive(false);
 			if (checkdanbay == true)
 			{
-				Instantiate(Danbay,viendandunat, Quaternion.identity);
+				Instantiate(Danbay,vitridan1, Quaternion.identity);
 				checkdanbay = false;
 				AudioSource.PlayClipAtPoint(HetDan, transform.position);
 			}
