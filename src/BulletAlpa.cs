@@ -31,7 +31,7 @@ public class BulletAlpa : MonoBehaviour {
 			alfa = GetComponent<Renderer> ().material.color.a - Time.deltaTime / (fadeSpeed == 0 ? 1 : fadeSpeed);
 			newColor = new Color(matCol.r, matCol.g, matCol.b, alfa);
 			GetComponent<Renderer>().material.SetColor("_Color",newColor);
-			isDone = alfa <= 0 ? true : false;
+			isDone = alfa <= 0;
 		}
 	}
 }

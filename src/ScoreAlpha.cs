@@ -50,7 +50,7 @@ public class ScoreAlpha : MonoBehaviour  {
 			
 			GetComponent<Renderer>().material.SetColor("_Color",newColor);
 			
-			isDone = alfa <= 0? true:false;
+			isDone = alfa <= 0;
 			
 			}
        }

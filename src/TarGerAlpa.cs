@@ -47,7 +47,7 @@ public class TarGerAlpa : MonoBehaviour  {
 			
 			GetComponent<Renderer>().material.SetColor("_Color",newColor);
 			
-			isDone = alfa <= 0? true:false;
+			isDone = alfa <= 0;
 			
 			}
        }

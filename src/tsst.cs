@@ -229,9 +229,9 @@ public class tsst : MonoBehaviour {
 			}
 			// This counts as a tap only if this object moved less than 0.5 units on each axis
 			// between touch begin and end, so a drag never shoots.
-			if (BeginPositionX.x - EndPositionX.x > -1 * 0.5f && BeginPositionX.x - EndPositionX.x < 1 * 0.5f)
+			if (BeginPositionX.x - EndPositionX.x > -0.5f && BeginPositionX.x - EndPositionX.x < 0.5f)
 			{
-				if (BeginPositionY.y - EndPositionY.y < 1 * 0.5f && BeginPositionY.y - EndPositionY.y > -1 * 0.5f)
+				if (BeginPositionY.y - EndPositionY.y < 0.5f && BeginPositionY.y - EndPositionY.y > -0.5f)
 				{
 					if (bullet > 0 && Time.timeScale == 1) {
 						Vector3 worldPos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
