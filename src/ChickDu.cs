@@ -26,7 +26,7 @@ public class ChickDu : MonoBehaviour {
 		Instantiate (ChickeDeath, hitPosition, Quaternion.identity);
 		Instantiate (ScoreChicken, hitPosition, Quaternion.identity);
 				AudioSource.PlayClipAtPoint (DeathChicken, transform.position);
-		ControlPlayer.TowAddPoint ();
+		ControlPlayer.TwoAddPoint ();
 			ControlPlayer.SoChicken ();
 			}}
 }

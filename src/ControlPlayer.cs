@@ -210,7 +210,7 @@ public class ControlPlayer: MonoBehaviour {
 		scorepoints += 10;	
 
 	}
-		 public static void TowAddPoint ()
+		 public static void TwoAddPoint ()
 		{
 		scorepoints += 20;
 	}

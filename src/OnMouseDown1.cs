@@ -91,11 +91,11 @@ public class OnMouseDown1 : MonoBehaviour {
 
 				}
 				if (TinhDiem == 20) {
-					ControlPlayer.TowAddPoint();
+					ControlPlayer.TwoAddPoint();
 
 				}
 				if (TinhDiem == 25) {
-					ControlPlayer.TowAddPoint();
+					ControlPlayer.TwoAddPoint();
 					ControlPlayer.AddPoint();
 					
 				}	if (TinhDiem == 30){

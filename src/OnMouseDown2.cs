@@ -29,7 +29,7 @@ public class OnMouseDown2 : MonoBehaviour {
 			Instantiate (ChickeDeath, hitPosition, Quaternion.identity);
 			Instantiate (ScoreChicken, hitPosition, Quaternion.identity);
 			AudioSource.PlayClipAtPoint (DeathChicken, transform.position);
-			ControlPlayer.TowAddPoint ();
+			ControlPlayer.TwoAddPoint ();
 
 			ControlPlayer.ThreeAddPoint ();
 		}
